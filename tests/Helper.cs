@@ -64,8 +64,6 @@ namespace DebugTray.Tests
         {
             string Sleep = Path.Combine(Dir, "dtsleep");
             File.Copy("/bin/sleep", Sleep);
-            File.SetAttributes(Sleep, FileAttributes.Normal);
-            Process.Start("chmod", "+x " + Sleep).WaitForExit();
             string Opens = "";
             for (int i = 0; i < Files.Length; i++)
             {
