@@ -262,7 +262,7 @@ namespace Debug_Tray
                 {
                     int idx;
                     if (LstHandle.SelectedItems.Count == 0) idx = 0;
-                    else idx = LstHandle.SelectedItems[0].Index;
+                    else idx = LstHandle.SelectedItems[0].Index + 1;
 
                     for (int i = idx; i < LstHandle.Items.Count; i++)
                     {

@@ -85,7 +85,9 @@ namespace DebugTray.Tests
         public void FindSelectsTextAndTypeWithDataRows()
         {
             ListView List = StartListed();
-            Enter("b-fi");
+            Enter("-file");
+            Assert.EndsWith("/a-file", List.SelectedItems[0].SubItems[2].Text);
+            Enter("-file");
             Assert.EndsWith("/b-file", List.SelectedItems[0].SubItems[2].Text);
 
             List.SelectedItems.Clear();
