@@ -198,10 +198,10 @@ namespace Debug_Tray
         {
             // Tag is null for any row not built by ListHandles; such rows keep their default
             // color.
-            e.DrawText();
             if (e.Item.Tag != null)
                 if (((HandleData)e.Item.Tag).IsNew) 
                     e.SubItem.ForeColor = System.Drawing.Color.Blue;
+            e.DrawText();
         }
 
 
@@ -222,24 +222,25 @@ namespace Debug_Tray
                     int j;
 
                     if (LstHandle.SelectedItems.Count == 0) idx = 0;
-                    else idx = LstHandle.SelectedItems[0].Index;
+                    else idx = LstHandle.SelectedItems[0].Index + 1;
                     
                     StringBuilder S1 = new StringBuilder();
-                    // The length is the first ")" index minus 2, which equals the text inside
-                    // T(...) only when "T(" is at the start.
-                    S1.Append (TxtFind.Text.Substring(TxtFind.Text.IndexOf("T(")+2, TxtFind.Text.IndexOf(")")-2));
+                    // The type is the text between "T(" and the next ")".
+                    int start = TxtFind.Text.IndexOf("T(") + 2;
+                    S1.Append (TxtFind.Text.Substring(start, TxtFind.Text.IndexOf(")", start) - start));
 
                     StringBuilder S2 = new StringBuilder();
                     int pos = TxtFind.Text.IndexOf("F(");
-                    // Takes everything after "F(" except the last character, expecting the input
-                    // to end with ")".
-                    S2.Append(TxtFind.Text.Substring(pos + 2, TxtFind.Text.Length - pos -3));
+                    // Takes the text after "F(" up to the next ")", or to the end when there is none.
+                    int end = TxtFind.Text.IndexOf(")", pos);
+                    if (end == -1) end = TxtFind.Text.Length;
+                    S2.Append(TxtFind.Text.Substring(pos + 2, end - pos - 2));
                     // The trailing comma lets GetParam return an empty string after the last
                     // fragment, which ends the inner loop.
                     S2.Append(",");
 
-                    // Searching starts at the selected row, which is included, so pressing Enter
-                    // again without moving the selection finds the same row.
+                    // Searching starts after the selected row, so pressing Enter again finds the
+                    // next matching row.
                     for (int i = idx; i < LstHandle.Items.Count; i++)
                     {
                         //loop thru the list of strings to find
@@ -251,9 +252,7 @@ namespace Debug_Tray
                                     LstHandle.Items[i].Selected = true;
                                     LstHandle.Items[i].Focused = true;
                                     LstHandle.Items[i].EnsureVisible();
-                                    // This break leaves only the fragment loop; the row loop goes
-                                    // on, so every later matching row is selected too.
-                                    break;
+                                    return;
                                 }
                         }
                     }

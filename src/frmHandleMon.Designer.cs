@@ -166,7 +166,7 @@ namespace Debug_Tray
             "Key",
             "Semaphore",
             "Mutant",
-            "Thread",
+            "Process",
             "Directory",
             "WindowStation",
             "Desktop",

@@ -571,6 +571,7 @@ namespace Debug_Tray
         private void CmbProc_DropDown(object sender, EventArgs e)
         {
             Process[] ProcArray;
+            int OldPID = CmbProc.SelectedIndex > 0 ? PID[CmbProc.SelectedIndex] : -1;
             CmbProc.Items.Clear();
             ProcArray = Process.GetProcesses();
             PID = new int[ProcArray.Length + 1];
@@ -580,6 +581,11 @@ namespace Debug_Tray
             {
                 PID[Index + 1] = ProcArray[Index].Id;
                 CmbProc.Items.Add(ProcArray[Index].ProcessName);
+            }
+            // Closing the list without a choice keeps the process picked before.
+            if (OldPID != -1)
+            {
+                CmbProc.SelectedIndex = Array.IndexOf(PID, OldPID);
             }
         }
 
@@ -602,9 +608,26 @@ namespace Debug_Tray
             Str.Append(Mem.ToString());
             if (Mem > 1000)
             {
-                Str.Insert(Str.Length - 3, ",");
+                for (int Pos = Str.Length - 3; Pos > 0; Pos -= 3)
+                {
+                    Str.Insert(Pos, ",");
+                }
             }
             return Str.Append("k").ToString();
+        }
+
+        // A process without a message loop has no input idle state and counts as idle; a busy one
+        // is waited for one tick at most.
+        private bool ProcIdle()
+        {
+            try
+            {
+                return Proc.WaitForInputIdle(TmrProc.Interval);
+            }
+            catch (InvalidOperationException)
+            {
+                return true;
+            }
         }
 
         private void TmrProc_Tick(object sender, EventArgs e)
@@ -653,6 +676,11 @@ namespace Debug_Tray
                                     ItemRow.SubItems[4].Text = ProcessThread.UserProcessorTime.ToString();
                                     Application.DoEvents();
                                 }
+                                catch (IndexOutOfRangeException)
+                                {
+                                    // A thread that is not listed yet: the next tick lists them again.
+                                    LastThreadCount = 0;
+                                }
                                 catch
                                 {
                                 }
@@ -663,7 +691,7 @@ namespace Debug_Tray
                     // Handles
                     if (SaveOldHand)
                     {
-                        if (Proc.WaitForInputIdle() && LblHand.Text == "Handles: 0")
+                        if (LblHand.Text == "Handles: 0" && ProcIdle())
                         {
                             IntOldHand = Proc.HandleCount;
                         }
@@ -700,7 +728,7 @@ namespace Debug_Tray
                     int CurMem = Convert.ToInt32(Proc.WorkingSet64 / 1024);
                     if (SaveOldMem)
                     {
-                        if (Proc.WaitForInputIdle() && LblMem.Text == "Memory: 0k")
+                        if (LblMem.Text == "Memory: 0k" && ProcIdle())
                         {
                             IntOldMem = CurMem;
                         }
@@ -741,7 +769,7 @@ namespace Debug_Tray
                     // Modules
                     if (SaveOldMod)
                     {
-                        if (Proc.WaitForInputIdle() && LblMod.Text == "Modules: 0")
+                        if (LblMod.Text == "Modules: 0" && ProcIdle())
                         {
                             IntOldMod = Proc.Modules.Count;
                         }
@@ -780,6 +808,13 @@ namespace Debug_Tray
                         Modules.LstMod.EndUpdate();
                     }
                 }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // The module list is denied; the process still runs.
+                    LblMod.Text = "Modules: 0";
+                    Modules.LstMod.Items.Clear();
+                    LastModuleCount = 0;
+                }
                 catch
                 {
                     Threads.LstThread.Items.Clear();
@@ -813,8 +848,18 @@ namespace Debug_Tray
         {
             try
             {
-                Pc.InstanceName = Process.GetProcessesByName(CmbProc.Text)[this.RepCount()].ProcessName;
-                Usage = Convert.ToInt32(Math.Round((double)Pc.NextValue()));
+                Process CpuProc = Process.GetProcessesByName(CmbProc.Text)[this.RepCount()];
+                // Same-named processes are told apart by the instance whose "ID Process" is this id.
+                string Instance = CpuProc.ProcessName;
+                foreach (string Name in new PerformanceCounterCategory("Process").GetInstanceNames())
+                {
+                    if (Name.StartsWith(CpuProc.ProcessName + "#") && new PerformanceCounter("Process", "ID Process", Name, true).RawValue == CpuProc.Id)
+                    {
+                        Instance = Name;
+                    }
+                }
+                Pc.InstanceName = Instance;
+                Usage = Convert.ToInt32(Math.Round((double)Pc.NextValue() / Environment.ProcessorCount));
                 if (Opt.ChkCpu.Checked && Usage > Convert.ToInt32(Opt.NumCpuUsage.Value) && TmrCpuUsage.Enabled == false)
                 {
                     TmrCpuUsage.Interval = Convert.ToInt32(Opt.NumCpuSec.Value) * 1000;
@@ -847,7 +892,14 @@ namespace Debug_Tray
             TmrCpuUsage.Enabled = false;
             if (Proc != null)
             {
-                Proc.Kill();
+                // The process may have ended already or refuse to end.
+                try
+                {
+                    Proc.Kill();
+                }
+                catch
+                {
+                }
             }
         }
 
@@ -856,7 +908,14 @@ namespace Debug_Tray
             TmrMemUsage.Enabled = false;
             if (Proc != null)
             {
-                Proc.Kill();
+                // The process may have ended already or refuse to end.
+                try
+                {
+                    Proc.Kill();
+                }
+                catch
+                {
+                }
             }
         }
 
@@ -951,9 +1010,9 @@ namespace Debug_Tray
                 IsHidden = false;
                 if (Opt.ChkSlide.Checked)
                 {
-                    for (int Index = OrigDesk.Right; 0 < Index; Index--)
+                    for (int Index = OrigDesk.Right; 0 <= Index; Index--)
                     {
-                        Width += 1;
+                        Width = OrigDesk.Right - Index;
                         Left = Index;
                         Application.DoEvents();
                     }

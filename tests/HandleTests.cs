@@ -91,8 +91,10 @@ namespace DebugTray.Tests
             Assert.EndsWith("/b-file", List.SelectedItems[0].SubItems[2].Text);
 
             List.SelectedItems.Clear();
-            Enter("T(File)F(nothing,a-file)");
+            Enter("T(File)F(nothing,-file)");
             Assert.Equal(new[] { Row("/a-file") }, List.SelectedItems.Cast<ListViewItem>());
+            Enter("T(File)F(nothing,-file)");
+            Assert.Equal(new[] { Row("/b-file") }, List.SelectedItems.Cast<ListViewItem>());
             Main.Close();
         }
 

@@ -99,6 +99,7 @@ namespace DebugTray.Tests
             Assert.Equal(3000, MemUsage.Interval);
             Call(Main, "TmrMemUsage_Tick", null, EventArgs.Empty);
             Assert.True(Target.WaitForExit(5000));
+            Call(Main, "TmrMemUsage_Tick", null, EventArgs.Empty);
             Main.Close();
         }
 
@@ -110,6 +111,7 @@ namespace DebugTray.Tests
             Pick(Main, Target);
             Call(Main, "TmrUsage_Tick", null, EventArgs.Empty);
             Assert.True(Target.WaitForExit(5000));
+            Call(Main, "TmrUsage_Tick", null, EventArgs.Empty);
             Main.Close();
         }
 
