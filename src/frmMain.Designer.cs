@@ -848,14 +848,18 @@ namespace Debug_Tray
         {
             try
             {
-                Process CpuProc = Process.GetProcessesByName(CmbProc.Text)[this.RepCount()];
-                // Same-named processes are told apart by the instance whose "ID Process" is this id.
+                Process[] Named = Process.GetProcessesByName(CmbProc.Text);
+                Process CpuProc = Named[this.RepCount()];
                 string Instance = CpuProc.ProcessName;
-                foreach (string Name in new PerformanceCounterCategory("Process").GetInstanceNames())
+                // Same-named processes are told apart by the instance whose "ID Process" is this id.
+                if (Named.Length > 1)
                 {
-                    if (Name.StartsWith(CpuProc.ProcessName + "#") && new PerformanceCounter("Process", "ID Process", Name, true).RawValue == CpuProc.Id)
+                    foreach (string Name in new PerformanceCounterCategory("Process").GetInstanceNames())
                     {
-                        Instance = Name;
+                        if (Name.StartsWith(CpuProc.ProcessName + "#") && new PerformanceCounter("Process", "ID Process", Name, true).RawValue == CpuProc.Id)
+                        {
+                            Instance = Name;
+                        }
                     }
                 }
                 Pc.InstanceName = Instance;
