@@ -1,13 +1,20 @@
 /* Stand-in for FuncDll.dll, the native helper of Debug Tray (Windows handles of a process).
    Here a handle is an open file descriptor of the process, read from /proc/PID/fd; its Type is
    "File" ("Event" for an anon_inode) and its Data the link text. ClosePIDHandle closes the
-   descriptor inside the process through gdb. */
+   descriptor inside the process: on x86-64 by running a close system call in it through ptrace
+   (gdb's inferior calls fail on processors with AMX state), elsewhere through gdb. */
 #include <dirent.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <unistd.h>
+#if defined(__x86_64__)
+#include <sys/ptrace.h>
+#include <sys/syscall.h>
+#include <sys/user.h>
+#include <sys/wait.h>
+#endif
 
 #define TYPE_LEN 14
 #define DATA_LEN 4096
@@ -92,11 +99,53 @@ int GetHandle(int pid, int *value, uint16_t *type, uint16_t *data)
     return 1;
 }
 
+#if defined(__x86_64__)
+/* Makes the instruction at the stopped process's pc a syscall for one step, with close(handle) in
+   its general registers, then puts code and registers back; an interrupted system call restarts
+   as before. Returns 0 when close succeeded. */
+static int close_inside(int pid, int handle)
+{
+    struct user_regs_struct saved, regs;
+    long code;
+    int status;
+
+    if (ptrace(PTRACE_ATTACH, pid, 0, 0) != 0 || waitpid(pid, &status, 0) != pid)
+        return 1;
+    ptrace(PTRACE_GETREGS, pid, 0, &saved);
+    regs = saved;
+    regs.rax = SYS_close;
+    regs.rdi = handle;
+    regs.orig_rax = -1;
+    code = ptrace(PTRACE_PEEKTEXT, pid, saved.rip, 0);
+    ptrace(PTRACE_POKETEXT, pid, saved.rip, (code & ~0xffffL) | 0x050f);
+    ptrace(PTRACE_SETREGS, pid, 0, &regs);
+    ptrace(PTRACE_SINGLESTEP, pid, 0, 0);
+    waitpid(pid, &status, 0);
+    ptrace(PTRACE_GETREGS, pid, 0, &regs);
+    ptrace(PTRACE_POKETEXT, pid, saved.rip, code);
+    ptrace(PTRACE_SETREGS, pid, 0, &saved);
+    ptrace(PTRACE_DETACH, pid, 0, 0);
+    return regs.rax != 0;
+}
+#endif
+
 void ClosePIDHandle(int handle, int pid)
 {
+#if defined(__x86_64__)
+    /* A helper process traces, so that the stops are not reported to this one, which may be
+       the monitored process's parent. */
+    int status = 1;
+    pid_t helper = fork();
+    if (helper == 0)
+        _exit(close_inside(pid, handle));
+    if (helper > 0)
+        waitpid(helper, &status, 0);
+    if (status != 0)
+#else
     char command[128];
     snprintf(command, sizeof command,
              "gdb -p %d -batch -ex 'call (int)close(%d)' >/dev/null 2>&1", pid, handle);
     if (system(command) != 0)
+#endif
         fprintf(stderr, "FuncDll: could not close handle %d of process %d\n", handle, pid);
 }
