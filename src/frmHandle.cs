@@ -86,10 +86,10 @@ namespace Debug_Tray
             // survive the sweep below.
             for (int i = 0; i < LstHandle.Items.Count; i++)
             {
-                HandleData someItem = new HandleData();
-                someItem.Checked = false;
-                someItem.IsNew = false;
-                LstHandle.Items[i].Tag = someItem;
+                HandleData RowData = new HandleData();
+                RowData.Checked = false;
+                RowData.IsNew = false;
+                LstHandle.Items[i].Tag = RowData;
             }
 
             // FreeHandleList is called after this block even when GetHandleList returns false.
@@ -122,13 +122,13 @@ namespace Debug_Tray
                         int Idx = GetIndex(Handle.ToString(), Type.ToString(), Data.ToString());
                         if (Idx == -1)
                         {
-                            HandleData someItem = new HandleData();
-                            someItem.Checked = true;
+                            HandleData RowData = new HandleData();
+                            RowData.Checked = true;
                             if (Main.SaveOldHand)
-                                someItem.IsNew = true;
+                                RowData.IsNew = true;
                             else
-                                someItem.IsNew = false;
-                            lvItem.Tag = someItem;
+                                RowData.IsNew = false;
+                            lvItem.Tag = RowData;
 
                             LstHandle.Items.Add(lvItem);
                         }
@@ -136,9 +136,9 @@ namespace Debug_Tray
                         {
                             // HandleData is a struct, so the Tag is copied out, changed and
                             // written back; changing the copy alone would do nothing.
-                            HandleData someItem = (HandleData)LstHandle.Items[Idx].Tag;
-                            someItem.Checked = true;
-                            LstHandle.Items[Idx].Tag = someItem;
+                            HandleData RowData = (HandleData)LstHandle.Items[Idx].Tag;
+                            RowData.Checked = true;
+                            LstHandle.Items[Idx].Tag = RowData;
                         }
 
                         // The buffers are cleared after each listed entry, so an empty Data from
@@ -158,8 +158,8 @@ namespace Debug_Tray
             // Walks backwards so RemoveAt does not shift rows that are still to be checked.
             for (int i = LstHandle.Items.Count - 1; i >= 0; i--)
             {
-                HandleData someItem = (HandleData)LstHandle.Items[i].Tag;
-                if (someItem.Checked == false)
+                HandleData RowData = (HandleData)LstHandle.Items[i].Tag;
+                if (RowData.Checked == false)
                     LstHandle.Items.RemoveAt(i);
             }
             LstHandle.EndUpdate();
@@ -212,7 +212,7 @@ namespace Debug_Tray
 
         private void TxtFind_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 // Input holding both "T(" and "F(" is a rule search: T( gives the exact type, F( a
                 // comma list of data fragments.
@@ -224,30 +224,30 @@ namespace Debug_Tray
                     if (LstHandle.SelectedItems.Count == 0) idx = 0;
                     else idx = LstHandle.SelectedItems[0].Index + 1;
                     
-                    StringBuilder S1 = new StringBuilder();
+                    StringBuilder FindType = new StringBuilder();
                     // The type is the text between "T(" and the next ")".
                     int start = TxtFind.Text.IndexOf("T(") + 2;
-                    S1.Append (TxtFind.Text.Substring(start, TxtFind.Text.IndexOf(")", start) - start));
+                    FindType.Append (TxtFind.Text.Substring(start, TxtFind.Text.IndexOf(")", start) - start));
 
-                    StringBuilder S2 = new StringBuilder();
+                    StringBuilder FindData = new StringBuilder();
                     int pos = TxtFind.Text.IndexOf("F(");
                     // Takes the text after "F(" up to the next ")", or to the end when there is none.
                     int end = TxtFind.Text.IndexOf(")", pos);
                     if (end == -1) end = TxtFind.Text.Length;
-                    S2.Append(TxtFind.Text.Substring(pos + 2, end - pos - 2));
+                    FindData.Append(TxtFind.Text.Substring(pos + 2, end - pos - 2));
                     // The trailing comma lets GetParam return an empty string after the last
                     // fragment, which ends the inner loop.
-                    S2.Append(",");
+                    FindData.Append(",");
 
                     // Searching starts after the selected row, so pressing Enter again finds the
                     // next matching row.
                     for (int i = idx; i < LstHandle.Items.Count; i++)
                     {
                         //loop thru the list of strings to find
-                        for (j = 0; Main.GetParam(S2.ToString(), j, ',') != ""; j++)
+                        for (j = 0; Main.GetParam(FindData.ToString(), j, ',') != ""; j++)
                         {
-                            if (LstHandle.Items[i].SubItems[1].Text == S1.ToString())
-                                if (LstHandle.Items[i].SubItems[2].Text.IndexOf(Main.GetParam(S2.ToString(), j, ',')) != -1)
+                            if (LstHandle.Items[i].SubItems[1].Text == FindType.ToString())
+                                if (LstHandle.Items[i].SubItems[2].Text.IndexOf(Main.GetParam(FindData.ToString(), j, ',')) != -1)
                                 {
                                     LstHandle.Items[i].Selected = true;
                                     LstHandle.Items[i].Focused = true;

@@ -99,7 +99,7 @@ namespace Debug_Tray
                     // A rule applies only while its box is ticked and its type equals the handle
                     // type exactly; data is matched as a substring.
                     if (LstMon.Items[i].Checked == true && Handles.LstHandle.Items[j].SubItems[1].Text == LstMon.Items[i].SubItems[1].Text)
-                        if (LstMon.Items[i].SubItems[2].Text .ToString() == "*" || Handles.LstHandle.Items[j].SubItems[2].Text.IndexOf(LstMon.Items[i].SubItems[2].Text) != -1) 
+                        if (LstMon.Items[i].SubItems[2].Text == "*" || Handles.LstHandle.Items[j].SubItems[2].Text.IndexOf(LstMon.Items[i].SubItems[2].Text) != -1) 
                         {
                             ListViewItem LstItem = new ListViewItem();
                             LstItem.Text = Handles.LstHandle.Items[j].SubItems[0].Text;
@@ -121,7 +121,7 @@ namespace Debug_Tray
 
         private void TxtData_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13) BtnAdd_Click(null, null);
+            if (e.KeyChar == (char)Keys.Enter) BtnAdd_Click(null, null);
         }
 
 
