@@ -152,7 +152,7 @@ namespace Debug_Tray
             // 
             // TmrCpuUsage
             // 
-            this.TmrCpuUsage.Tick += new System.EventHandler(this.TmrUsage_Tick);
+            this.TmrCpuUsage.Tick += new System.EventHandler(this.TmrCpuUsage_Tick);
             // 
             // BtnOp
             // 
@@ -162,7 +162,7 @@ namespace Debug_Tray
             this.BtnOp.TabIndex = 11;
             this.BtnOp.Text = "Options";
             this.BtnOp.UseVisualStyleBackColor = true;
-            this.BtnOp.Click += new System.EventHandler(this.BtnEx_Click);
+            this.BtnOp.Click += new System.EventHandler(this.BtnOp_Click);
             // 
             // TmrMemUsage
             // 
@@ -406,9 +406,9 @@ namespace Debug_Tray
 
 		}
 
-        public string GetParam(string InStr, int Count, char Delim)
+        public string GetParam(string InStr, int Index, char Delim)
         {
-            return InStr.Split(Delim)[Count];
+            return InStr.Split(Delim)[Index];
         }
 
         public void LoadOptSettings(frmOption Opt)
@@ -425,7 +425,7 @@ namespace Debug_Tray
             Opt.ChkResize.Checked = Convert.ToBoolean(MyIni.ReadString("GUI", "Resize", "False"));
             Opt.ChkSlide.Checked = Convert.ToBoolean(MyIni.ReadString("GUI", "Slide", "True"));
             Opt.ChkTrayOnTop.Checked = Convert.ToBoolean(MyIni.ReadString("GUI", "TrayOnTop", "True"));
-            Opt.ChkStayTop_CheckedChanged(null, null);
+            Opt.ChkTrayOnTop_CheckedChanged(null, null);
             Opt.ChkSubOnTop.Checked = Convert.ToBoolean(MyIni.ReadString("GUI", "SubOnTop", "True"));
             Opt.ChkSubOnTop_CheckedChanged(null, null);
             Opt.ChkIgnoreHand.Checked = Convert.ToBoolean(MyIni.ReadString("Core", "IgnoreHand", "True"));
@@ -885,13 +885,13 @@ namespace Debug_Tray
             }
         }
 
-        private void BtnEx_Click(object sender, EventArgs e)
+        private void BtnOp_Click(object sender, EventArgs e)
         {
             Opt.Show();
             Opt.BringToFront();
         }
 
-        private void TmrUsage_Tick(object sender, EventArgs e)
+        private void TmrCpuUsage_Tick(object sender, EventArgs e)
         {
             TmrCpuUsage.Enabled = false;
             if (Proc != null)

@@ -171,7 +171,7 @@ namespace Debug_Tray
       this.ChkTrayOnTop.TabIndex = 8;
       this.ChkTrayOnTop.Text = "Bar on top";
       this.ChkTrayOnTop.UseVisualStyleBackColor = true;
-      this.ChkTrayOnTop.CheckedChanged += new System.EventHandler(this.ChkStayTop_CheckedChanged);
+      this.ChkTrayOnTop.CheckedChanged += new System.EventHandler(this.ChkTrayOnTop_CheckedChanged);
       // 
       // ChkSubOnTop
       // 

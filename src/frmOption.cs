@@ -12,7 +12,7 @@ namespace Debug_Tray
             InitializeComponent();
         }
 
-        public void ChkStayTop_CheckedChanged(object sender, EventArgs e)
+        public void ChkTrayOnTop_CheckedChanged(object sender, EventArgs e)
         {
             Main.TopMost = ChkTrayOnTop.Checked;
         }

@@ -56,7 +56,7 @@ namespace DebugTray.Tests
         public void OptionsAreKeptAndOnTopAppliesAtOnce()
         {
             frmMain Main = NewBar();
-            Call(Main, "BtnEx_Click", null, EventArgs.Empty);
+            Call(Main, "BtnOp_Click", null, EventArgs.Empty);
             frmOption Opt = Main.Opt;
             Assert.True(Opt.Visible);
             Opt.ChkCpu.Checked = true;
@@ -109,9 +109,9 @@ namespace DebugTray.Tests
             StartTarget();
             frmMain Main = NewBar();
             Pick(Main, Target);
-            Call(Main, "TmrUsage_Tick", null, EventArgs.Empty);
+            Call(Main, "TmrCpuUsage_Tick", null, EventArgs.Empty);
             Assert.True(Target.WaitForExit(5000));
-            Call(Main, "TmrUsage_Tick", null, EventArgs.Empty);
+            Call(Main, "TmrCpuUsage_Tick", null, EventArgs.Empty);
             Main.Close();
         }
 
