@@ -65,8 +65,6 @@ namespace Debug_Tray
         /// </summary>
         public void CheckHandles(frmMain Main,frmHandle Handles)
         {
-            StringBuilder Buffer = new StringBuilder();
-           
             // Noti is set back to null when that window closes, so a new one is made and placed
             // from Settings.ini.
             if (Noti == null)
