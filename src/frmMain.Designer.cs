@@ -580,7 +580,15 @@ namespace Debug_Tray
             for (int Index = 0; Index < ProcArray.Length; Index++)
             {
                 PID[Index + 1] = ProcArray[Index].Id;
-                CmbProc.Items.Add(ProcArray[Index].ProcessName);
+                try
+                {
+                    CmbProc.Items.Add(ProcArray[Index].ProcessName);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process ended while the list was filled: its row stays blank.
+                    CmbProc.Items.Add("");
+                }
             }
             // Closing the list without a choice keeps the process picked before.
             if (OldPID != -1)
